@@ -65,7 +65,9 @@ namespace BizMock
         /// <returns>Message instance to send to the system under test</returns>
         public IBaseMessage CreateRequestMessage(IBaseMessageFactory msgFactory)
         {
-            IBaseMessage msg = MessageFileHelper.LoadFromBodyContentsFile(_msgPartInfo[0].FileName, msgFactory);
+            IBaseMessage msg = msgFactory.CreateMessage();
+            msg.Context = msgFactory.CreateMessageContext();
+            msg.AddPart("Body", MessageFileHelper.LoadFromPartContentsFile(_msgPartInfo[0], msgFactory), true);
             for (int i = 1; i < _msgPartInfo.Length; i++)
             {
                 var sp = MessageFileHelper.LoadFromPartContentsFile(_msgPartInfo[i], msgFactory);

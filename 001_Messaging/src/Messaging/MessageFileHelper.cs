@@ -132,9 +132,9 @@ namespace BizMock
         {
             // Generate the control file, this is a file that will be detected by the File adapter to distinquish between the actual message parts and 
             // the context. This file is also used to specify the location of the body part and the context file.
-            string contextPath = string.Format(@"{0}\{1}", destinationFolder, contextFileName);
-            string ctlFileFullPath = string.Format(@"{0}\{1}", destinationFolder, ctrlFileName);
-            string bodyPartFullPath = string.Format(@"{0}\{1}", destinationFolder, bodyPartFileName);
+            string contextPath = Path.Combine(destinationFolder, contextFileName);
+            string ctlFileFullPath = Path.Combine(destinationFolder, ctrlFileName);
+            string bodyPartFullPath = Path.Combine(destinationFolder, bodyPartFileName);
 
             using (XmlWriter writer = XmlWriter.Create(ctlFileFullPath))
             {
