@@ -72,7 +72,7 @@ namespace BizMock.Tests {
         [TestMethod()]
         [DeploymentItem("MessageInstances")]
         public void VerifyDatabase() {
-            Expect.DBResult("<dbRslt><Orders C=\"0\" /></dbRslt>").ForQuery("select count(*) as C from Orders for xml auto, TYPE,ROOT('dbRslt')").AtDatabase("Integrated Security=SSPI;Persist Security Info=False;Initial Catalog=BizMockTestDB;Data Source=.\\SQLEXPRESS");
+            Expect.DBResult("<dbRslt><Orders C=\"0\" /></dbRslt>").ForQuery("select xmlelement(name \"dbRslt\", xmlelement(name \"Orders\", xmlattributes(count(*) as \"C\"))) from orders").AtDatabase("Host=localhost;Database=bizmocktestdb;Username=bizmock;Password=bizmock");
         }
 
         [TestMethod]

@@ -1,0 +1,269 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data.Common;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Xml.Linq;
+using Microsoft.XLANGs.BaseTypes;
+
+namespace BizMock
+{
+    /// <summary>
+    /// What a test expects: messages, files, event log entries, database results. A failed expectation throws an
+    /// exception that says what was wrong.
+    /// </summary>
+    public static class Expect
+    {
+        /// <summary>
+        /// How long (milliseconds) an expectation keeps looking for what it expects.
+        /// </summary>
+        public static int TIMEOUT = 3000;
+
+        /// <summary>
+        /// How long (milliseconds) an expectation of messages waits before it first looks.
+        /// </summary>
+        public static int DELAY = 0;
+
+        /// <summary>
+        /// Exactly one.
+        /// </summary>
+        public static CountExpectation One
+        {
+            get { return new CountExpectation(1, true); }
+        }
+
+        /// <summary>
+        /// count or more.
+        /// </summary>
+        public static CountExpectation AtLeast(int count)
+        {
+            return new CountExpectation(count, false);
+        }
+
+        public static MessageExpectation Message(BizMockMessage message)
+        {
+            return new MessageExpectation(message.Parts);
+        }
+
+        public static MessageExpectation Message(string file)
+        {
+            return new MessageExpectation(new[] { File.ReadAllText(file) });
+        }
+
+        public static EventLogExpectation EventLogSource(string source)
+        {
+            return EventLogSource(new EventLogArtifact("Application", source));
+        }
+
+        public static EventLogExpectation EventLogSource(EventLogArtifact eventLog)
+        {
+            return new EventLogExpectation(eventLog);
+        }
+
+        public static DBExpectation DBResult(string xml)
+        {
+            return new DBExpectation(xml);
+        }
+
+        /// <summary>
+        /// Looks, after delay, until what it found is enough or TIMEOUT has passed, and returns what it found last.
+        /// </summary>
+        internal static T Poll<T>(int delay, Func<T> look, Func<T, bool> enough)
+        {
+            Thread.Sleep(delay);
+            var until = DateTime.Now.AddMilliseconds(TIMEOUT);
+            T found = look();
+            while (!enough(found) && DateTime.Now < until)
+            {
+                Thread.Sleep(250);
+                found = look();
+            }
+            return found;
+        }
+
+        internal static void Fail(IEnumerable<string> errors)
+        {
+            if (errors.Any())
+                throw new Exception(string.Join("; ", errors));
+        }
+    }
+
+    /// <summary>
+    /// How many messages or files a test expects: exactly or at least a count.
+    /// </summary>
+    public class CountExpectation
+    {
+        internal CountExpectation(int count, bool exactly)
+        {
+            Count = count;
+            Exactly = exactly;
+        }
+
+        internal int Count { get; private set; }
+        internal bool Exactly { get; private set; }
+
+        public FileExpectation File
+        {
+            get { return new FileExpectation(this); }
+        }
+
+        /// <summary>
+        /// What is wrong with found items of this count: too few or too many.
+        /// </summary>
+        internal IEnumerable<string> Check(int found, string what)
+        {
+            if (found < Count || (Exactly && found > Count))
+                yield return string.Format("{0} {1}, expected {2}{3}", found, what, Exactly ? "" : "at least ", Count);
+        }
+    }
+
+    /// <summary>
+    /// Files that a test expects in a folder. The files stay.
+    /// </summary>
+    public class FileExpectation
+    {
+        private readonly CountExpectation _count;
+        private string _pattern = "*";
+        private string _folder = ".";
+
+        internal FileExpectation(CountExpectation count)
+        {
+            _count = count;
+        }
+
+        public FileExpectation Matching(string pattern)
+        {
+            _pattern = pattern;
+            return this;
+        }
+
+        public FileExpectation At(string folder)
+        {
+            _folder = folder;
+            return this;
+        }
+
+        public void Verify(MessageVerifierBase verifier)
+        {
+            var files = Expect.Poll(0, () => Directory.GetFiles(_folder, _pattern), f => f.Length >= _count.Count);
+            Expect.Fail(_count.Check(files.Length, string.Format("files matching {0} at {1}", _pattern, _folder)));
+            Expect.Fail(files.SelectMany(f => verifier.Verify(System.IO.File.ReadAllText(f)).Select(e => f + ": " + e)));
+        }
+    }
+
+    /// <summary>
+    /// A message (a file, or a BizMockMessage's parts) checked as it is or transformed by a map.
+    /// </summary>
+    public class MessageExpectation
+    {
+        private IList<string> _parts;
+
+        internal MessageExpectation(IList<string> parts)
+        {
+            _parts = parts;
+        }
+
+        public MessageExpectation TransformedWith(TransformBase map)
+        {
+            _parts = new[] { MapVerifier.Transform(_parts[0], map) };
+            return this;
+        }
+
+        public void Verify(MessageVerifierBase verifier)
+        {
+            Expect.Fail(MessageVerifier.VerifyParts(_parts, verifier));
+        }
+    }
+
+    /// <summary>
+    /// An entry that a test expects from an event source, written since the test started.
+    /// </summary>
+    public class EventLogExpectation
+    {
+        private readonly EventLogArtifact _eventLog;
+
+        internal EventLogExpectation(EventLogArtifact eventLog)
+        {
+            _eventLog = eventLog;
+        }
+
+        public void Verify(string text)
+        {
+            Verify(new TextVerifier(text));
+        }
+
+        public void Verify(FlatMessageVerifier verifier)
+        {
+            Verify((MessageVerifierBase)verifier);
+        }
+
+        private void Verify(MessageVerifierBase verifier)
+        {
+            if (!Expect.Poll(0, () => Messages().Any(m => verifier.Verify(m).Count == 0), found => found))
+                throw new Exception("event not found");
+        }
+
+        private IEnumerable<string> Messages()
+        {
+            if (!EventLog.Exists(_eventLog.Log))
+                return new string[0];
+            using (var log = new EventLog(_eventLog.Log))
+                return log.Entries.Cast<EventLogEntry>()
+                    .Where(e => e.Source == _eventLog.Source && e.TimeWritten >= BizMockery.Started)
+                    .Select(e => e.Message).ToList();
+        }
+    }
+
+    /// <summary>
+    /// The XML result that a test expects of a query at a database. The provider is named by the app setting
+    /// BizMockDbProvider (System.Data.SqlClient when it is not set).
+    /// </summary>
+    public class DBExpectation
+    {
+        private readonly string _expected;
+        private string _query;
+
+        internal DBExpectation(string expected)
+        {
+            _expected = expected;
+        }
+
+        public DBExpectation ForQuery(string query)
+        {
+            _query = query;
+            return this;
+        }
+
+        public void AtDatabase(string connectionString)
+        {
+            var factory = DbProviderFactories.GetFactory(ConfigurationManager.AppSettings["BizMockDbProvider"] ?? "System.Data.SqlClient");
+            string result;
+            using (var connection = factory.CreateConnection())
+            {
+                connection.ConnectionString = connectionString;
+                connection.Open();
+                using (var command = connection.CreateCommand())
+                {
+                    command.CommandText = _query;
+                    result = Convert.ToString(command.ExecuteScalar());
+                }
+            }
+            if (!XNode.DeepEquals(Normalize(_expected), Normalize(result)))
+                throw new Exception(string.Format("database result {0}, expected {1}", result, _expected));
+        }
+
+        /// <summary>
+        /// The XML without what only its text differs in: white space between elements, empty elements' form.
+        /// </summary>
+        private static XElement Normalize(string xml)
+        {
+            var root = XElement.Parse(xml);
+            foreach (var element in root.DescendantsAndSelf().Where(e => !e.IsEmpty && !e.Nodes().Any()))
+                element.RemoveNodes();
+            return root;
+        }
+    }
+}
