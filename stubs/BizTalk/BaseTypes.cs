@@ -98,7 +98,15 @@ namespace Microsoft.XLANGs.BaseTypes
 
     public class MessageTypeAttribute : XLangsAttributeBase
     {
-        public MessageTypeAttribute(EXLangSAccess access, EXLangSMessageInfo info, string name, Type[] schemas, string[] partNames, Type[] partTypes, int bodyPart, string messageType) { }
+        public MessageTypeAttribute(EXLangSAccess access, EXLangSMessageInfo info, string name, Type[] schemas, string[] partNames, Type[] partTypes, int bodyPart, string messageType)
+        {
+            BodyPart = bodyPart;
+            MessageType = messageType;
+        }
+
+        public int BodyPart { get; private set; }
+        /// <summary>namespace#root of the body part.</summary>
+        public string MessageType { get; private set; }
     }
 
     public class PortTypeAttribute : XLangsAttributeBase
