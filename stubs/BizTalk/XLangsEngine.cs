@@ -358,6 +358,12 @@ namespace Microsoft.BizTalk.XLANGs.BTXEngine
         public void SendMessage(int operation, XMessage msg, Correlation[] initializing, Correlation[] following, Context ctx, Segment seg, ActivityFlags flags)
         {
             var info = _service.PortInformation[_index];
+            if (info.Polarity == Polarity.implements)
+            {
+                // the response to the request that this port received: back to the location that submitted it
+                _responseCallback.TransmitMessage(msg.ToBaseMessage());
+                return;
+            }
             Action<IBaseMessage> onResponse = null;
             if (info.Operations[operation].Flow == OperationFlow.RequestResponse)
                 onResponse = response => _service.Deliver(_index, new Envelope(response, null));
