@@ -47,8 +47,6 @@ namespace Microsoft.BizTalk.ExplorerOM
     /// <summary>The catalog of the BizTalk group.</summary>
     public class BtsCatalogExplorer
     {
-        public string ConnectionString { get; set; }
-
         public BtsCollection<Application> Applications { get { return Catalog.Applications; } }
 
         public BtsCollection<HostInstance> HostInstances { get { return Catalog.HostInstances; } }
@@ -120,6 +118,7 @@ namespace Microsoft.BizTalk.ExplorerOM
         public Application Application { get; internal set; }
         public TransportInfo PrimaryTransport { get; } = new TransportInfo();
         public PortStatus Status { get; set; } = PortStatus.Bound;
+        public bool OrderedDelivery { get; set; }
     }
 
     public class BtsOrchestration

@@ -7,6 +7,8 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Xml.Linq;
+using BizMock.Adapter;
+using Microsoft.BizTalk.Message.Interop;
 using Microsoft.XLANGs.BaseTypes;
 
 namespace BizMock
@@ -111,6 +113,22 @@ namespace BizMock
         }
 
         /// <summary>
+        /// Requests that BizTalk sends at a send port.
+        /// </summary>
+        public RequestExpectation Request
+        {
+            get { return new RequestExpectation(this); }
+        }
+
+        /// <summary>
+        /// Responses that BizTalk returns at a request-response location.
+        /// </summary>
+        public ResponseExpectation Response
+        {
+            get { return new ResponseExpectation(this); }
+        }
+
+        /// <summary>
         /// What is wrong with found items of this count: too few or too many.
         /// </summary>
         internal IEnumerable<string> Check(int found, string what)
@@ -151,6 +169,84 @@ namespace BizMock
             var files = Expect.Poll(0, () => Directory.GetFiles(_folder, _pattern), f => f.Length >= _count.Count);
             Expect.Fail(_count.Check(files.Length, string.Format("files matching {0} at {1}", _pattern, _folder)));
             Expect.Fail(files.SelectMany(f => verifier.Verify(System.IO.File.ReadAllText(f)).Select(e => f + ": " + e)));
+        }
+    }
+
+    public class RequestExpectation
+    {
+        private readonly CountExpectation _count;
+
+        internal RequestExpectation(CountExpectation count)
+        {
+            _count = count;
+        }
+
+        public PortExpectation At(SendPortArtifact port)
+        {
+            return new PortExpectation(_count, port);
+        }
+    }
+
+    public class ResponseExpectation
+    {
+        private readonly CountExpectation _count;
+
+        internal ResponseExpectation(CountExpectation count)
+        {
+            _count = count;
+        }
+
+        public PortExpectation At(RequestResponseLocationArtifact location)
+        {
+            return new PortExpectation(_count, location);
+        }
+    }
+
+    /// <summary>
+    /// Messages that BizTalk sends out at a port. Within TIMEOUT, after DELAY, that many are there, each holds, and
+    /// each is then removed.
+    /// </summary>
+    public class PortExpectation
+    {
+        private readonly CountExpectation _count;
+        private readonly PortArtifact _port;
+
+        internal PortExpectation(CountExpectation count, PortArtifact port)
+        {
+            _count = count;
+            _port = port;
+        }
+
+        public void Verify(string text)
+        {
+            Verify(new TextVerifier(text));
+        }
+
+        public void Verify(MessageVerifierBase verifier)
+        {
+            var files = Expect.Poll(Expect.DELAY, () => BizMockFiles.ControlFiles(_port.Address, false), f => f.Length >= _count.Count);
+            Expect.Fail(_count.Check(files.Length, "messages at " + _port.Name));
+            var errors = new List<string>();
+            foreach (var ctrl in files)
+            {
+                var msg = MessageFileHelper.LoadMessage(ctrl, BizMockFiles.Factory);
+                errors.AddRange(MessageVerifier.VerifyParts(Parts(msg), verifier).Select(e => string.Format("{0}: {1}", Path.GetFileName(ctrl), e)));
+                MessageFileHelper.RemoveBizMockMessage(ctrl);
+            }
+            Expect.Fail(errors);
+        }
+
+        private static List<string> Parts(IBaseMessage msg)
+        {
+            var parts = new List<string>();
+            for (int i = 0; i < msg.PartCount; i++)
+            {
+                string name;
+                var data = msg.GetPartByIndex(i, out name).Data;
+                data.Position = 0;
+                parts.Add(new StreamReader(data).ReadToEnd());
+            }
+            return parts;
         }
     }
 

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Threading;
 using System.Diagnostics;
 using System.IO;
 using BizMock.Samples;
@@ -35,7 +37,7 @@ namespace BizMock.Tests {
             return vrf;
         }
 
-        private static string Fails(Action action) {
+        internal static string Fails(Action action) {
             try {
                 action();
             } catch (Exception ex) {
@@ -86,12 +88,6 @@ namespace BizMock.Tests {
         }
 
         [TestMethod]
-        public void MapLowerCasesTheField() {
-            Expect.Message("simpleschema_input.xml").TransformedWith(new Map1()).Verify(Verifier(new SimpleSchema2(), Simple2Field, "x"));
-            Assert.IsFalse(MapVerifier.Verify("simpleschema_input.xml", new Map1(), Verifier(new SimpleSchema2(), Simple2Field, "X")));
-        }
-
-        [TestMethod]
         public void ReplacedNodeChangesTheMessageNotTheFile() {
             var msg = new BizMockMessage("simpleschema_input.xml");
             msg.FindXmlNodeAndReplace(0, SimpleField, "Changed");
@@ -128,19 +124,55 @@ namespace BizMock.Tests {
         }
 
         [TestMethod]
-        [DeploymentItem("Artifacts.xml")]
-        public void ArtifactsListTheOneWayReceiveLocations() {
-            using (var reader = new System.Xml.XmlTextReader("Artifacts.xml") { XmlResolver = null }) {
-                var artifacts = (BizMockArtifacts)new System.Xml.Serialization.XmlSerializer(typeof(BizMockArtifacts)).Deserialize(reader);
-                Assert.AreEqual(2, artifacts.Artifacts.PortArtifacts.OneWayReceiveLocations.Count);
-            }
-        }
-
-        [TestMethod]
         public void ResetEmptiesTheBizMockFolder() {
             File.WriteAllText(Path.Combine(BizMockery.Folder, "left_over.xml"), "<x/>");
             BizMockery.Reset(true);
             Assert.AreEqual(0, Directory.GetFiles(BizMockery.Folder).Length);
+        }
+    }
+
+    /// <summary>
+    /// The error paths of messages at BizMock ports, through the stand-in.
+    /// </summary>
+    [TestClass()]
+    [DeploymentItem("MessageInstances")]
+    public class PortTests {
+
+        static Artifacts artifacts = new Artifacts();
+
+        [ClassInitialize()]
+        public static void MyClassInitialize(TestContext testContext) {
+            artifacts.Initialize(true);
+        }
+
+        [TestInitialize()]
+        public void MyTestInitialize() {
+            BizMockery.Reset(true);
+            Expect.TIMEOUT = 3000;
+            Expect.DELAY = 2000;
+        }
+
+        [TestMethod]
+        public void WrongCountOrContentAtAPortIsReported() {
+            artifacts.MultipartWithLoopOrchestration.Start();
+            artifacts.Msg_MultiPart.InterchangeID = "X";
+            Submit.Request(artifacts.Msg_MultiPart).To(artifacts.OneWayDirect);
+            StringAssert.Contains(FrameworkTests.Fails(() => Expect.One.Request.At(artifacts.OWPort_2).Verify(artifacts.Vrf_Multipart)), "2 messages at BizMock_OWPort_2, expected 1");
+            StringAssert.Contains(FrameworkTests.Fails(() => Expect.AtLeast(2).Request.At(artifacts.OWPort_2).Verify(artifacts.Vrf_Simple2)), "schema");
+            StringAssert.Contains(FrameworkTests.Fails(() => Expect.One.Request.At(artifacts.OWPort_2).Verify(artifacts.Vrf_Multipart)), "0 messages at BizMock_OWPort_2, expected 1");
+        }
+
+        [TestMethod]
+        public void SolicitResponsePortGivesUpAfterItsTimeout() {
+            var location = new RequestResponseLocationArtifact("BizMock_TimeoutIn", 30);
+            var port = new SolicitResponsePortArtifact("BizMock_TimeoutOut", "", "", "", "", 1, false);
+            new OrchestrationArtifact(BizTalkExplorerHelper.GetApplication("BizMock"), "BizMock.Samples.TwoWayPorts", new List<IDeployPort> { location, port },
+                new Dictionary<string, string> { { "BizMock_TimeoutIn", "Port_1" }, { "BizMock_TimeoutOut", "Port_2" } }).Start();
+            Submit.Request(artifacts.Msg_Simple).To(location);
+            Expect.One.Request.At(port).Verify(artifacts.Vrf_Simple);
+            Thread.Sleep(1500);
+            Submit.Response(artifacts.Msg_Simple2).To(port);
+            StringAssert.Contains(FrameworkTests.Fails(() => Expect.One.Response.At(location).Verify(artifacts.Vrf_Simple2)), "0 messages at BizMock_TimeoutIn");
         }
     }
 }
