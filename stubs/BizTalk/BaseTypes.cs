@@ -42,21 +42,9 @@ namespace Microsoft.XLANGs.BaseTypes
         public ServiceAttribute(EXLangSAccess access, EXLangSServiceInfo info) { }
     }
 
-    /// <summary>An activating receive's filter: property i compared with value i by operator i.</summary>
     public class ActivationPredicateAttribute : XLangsAttributeBase
     {
-        public ActivationPredicateAttribute(int subscription, bool[] grouping, Type[] properties, EXLangPredicateOperator[] operators, object[] values)
-        {
-            Subscription = subscription;
-            Properties = properties;
-            Operators = operators;
-            Values = values;
-        }
-
-        public int Subscription { get; private set; }
-        public Type[] Properties { get; private set; }
-        public EXLangPredicateOperator[] Operators { get; private set; }
-        public object[] Values { get; private set; }
+        public ActivationPredicateAttribute(int subscription, bool[] grouping, Type[] properties, EXLangPredicateOperator[] operators, object[] values) { }
     }
 
     public class ServiceCallTreeAttribute : XLangsAttributeBase
@@ -64,17 +52,9 @@ namespace Microsoft.XLANGs.BaseTypes
         public ServiceCallTreeAttribute(Type[] invoked, Type[] called, Type[] execed) { }
     }
 
-    /// <summary>An activating receive: the port and operation that start a new instance.</summary>
     public class StaticSubscriptionAttribute : XLangsAttributeBase
     {
-        public StaticSubscriptionAttribute(int index, string port, string operation, int messageIndex, int correlation, bool activation)
-        {
-            Port = port;
-            Operation = operation;
-        }
-
-        public string Port { get; private set; }
-        public string Operation { get; private set; }
+        public StaticSubscriptionAttribute(int index, string port, string operation, int messageIndex, int correlation, bool activation) { }
     }
 
     public class DirectBindingAttribute : XLangsAttributeBase { }

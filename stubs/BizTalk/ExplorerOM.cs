@@ -22,8 +22,6 @@ namespace Microsoft.BizTalk.ExplorerOM
 
         public T this[string name] { get { return _items.FirstOrDefault(i => _name(i) == name); } }
 
-        public int Count { get { return _items.Count; } }
-
         internal void Add(T item) { _items.Add(item); }
 
         public IEnumerator<T> GetEnumerator() { return _items.GetEnumerator(); }
@@ -80,7 +78,7 @@ namespace Microsoft.BizTalk.ExplorerOM
 
         public SendPort AddNewSendPort(bool dynamic, bool twoWay)
         {
-            var port = new SendPort { IsTwoWay = twoWay, Application = this };
+            var port = new SendPort { IsTwoWay = twoWay };
             SendPorts.Add(port);
             return port;
         }
@@ -115,7 +113,6 @@ namespace Microsoft.BizTalk.ExplorerOM
     {
         public string Name { get; set; }
         public bool IsTwoWay { get; internal set; }
-        public Application Application { get; internal set; }
         public TransportInfo PrimaryTransport { get; } = new TransportInfo();
         public PortStatus Status { get; set; } = PortStatus.Bound;
         public bool OrderedDelivery { get; set; }
@@ -153,12 +150,6 @@ namespace Microsoft.BizTalk.ExplorerOM
         public void Start()
         {
             IsStarted = true;
-            Refresh();
-        }
-
-        public void Stop()
-        {
-            IsStarted = false;
             Refresh();
         }
 

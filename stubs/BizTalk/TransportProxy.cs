@@ -26,7 +26,6 @@ namespace Microsoft.BizTalk.TransportProxy.Interop
     public interface IBTTransportControl
     {
         void Initialize(IBTTransportProxy transportProxy);
-        void Terminate();
     }
 
     /// <summary>The receive side: the addresses of the enabled receive locations of the adapter's transport type.</summary>

@@ -51,13 +51,11 @@ namespace Microsoft.XLANGs.Core
             Name = name;
             Flow = flow;
             RequestType = requestType;
-            ResponseType = responseType;
         }
 
         public string Name { get; private set; }
         public OperationFlow Flow { get; private set; }
         public Type RequestType { get; private set; }
-        public Type ResponseType { get; private set; }
     }
 
     /// <summary>A logical port of a service: its operations, its field, and whether the service implements or uses it.</summary>

@@ -25,13 +25,6 @@ namespace BizMock.Adapter
             _transportProxy = transportProxy;
         }
 
-        public void Terminate()
-        {
-            lock (_endpoints)
-                foreach (var url in new List<string>(_endpoints.Keys))
-                    RemoveReceiveEndpoint(url);
-        }
-
         public void AddReceiveEndpoint(string url, string adapterConfig)
         {
             lock (_endpoints)
