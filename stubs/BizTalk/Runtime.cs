@@ -23,8 +23,6 @@ namespace Microsoft.BizTalk.Runtime
     /// <summary>The deployed applications and the host instance.</summary>
     internal static class Catalog
     {
-        internal const string SystemProperties = "http://schemas.microsoft.com/BizTalk/2003/system-properties";
-
         private static BtsCollection<Application> _applications;
 
         internal static BtsCollection<HostInstance> HostInstances { get; } = NewHostInstances();
@@ -45,10 +43,10 @@ namespace Microsoft.BizTalk.Runtime
                     if (_applications == null)
                     {
                         _applications = new BtsCollection<Application>(a => a.Name);
-                        foreach (var key in Settings("BizTalkApplication:"))
+                        foreach (var key in ConfigurationManager.AppSettings.AllKeys.Where(k => k.StartsWith("BizTalkApplication:")))
                         {
-                            var app = new Application(key);
-                            foreach (var assembly in ConfigurationManager.AppSettings["BizTalkApplication:" + key].Split(','))
+                            var app = new Application(key.Substring("BizTalkApplication:".Length));
+                            foreach (var assembly in ConfigurationManager.AppSettings[key].Split(','))
                                 foreach (var type in Assembly.Load(assembly.Trim()).GetTypes().Where(t => typeof(BTXService).IsAssignableFrom(t) && !t.IsAbstract))
                                     app.Orchestrations.Add(new BtsOrchestration(type));
                             _applications.Add(app);
@@ -57,11 +55,6 @@ namespace Microsoft.BizTalk.Runtime
                     return _applications;
                 }
             }
-        }
-
-        internal static IEnumerable<string> Settings(string prefix)
-        {
-            return ConfigurationManager.AppSettings.AllKeys.Where(k => k.StartsWith(prefix)).Select(k => k.Substring(prefix.Length));
         }
     }
 
@@ -121,9 +114,9 @@ namespace Microsoft.BizTalk.Runtime
         /// <summary>Hands a message to the send port's adapter on a thread of its own; a response goes to onResponse.</summary>
         internal static void Transmit(SendPort port, IBaseMessage msg, Action<IBaseMessage> onResponse)
         {
-            msg.Context.Write("OutboundTransportLocation", Catalog.SystemProperties, port.PrimaryTransport.Address);
-            msg.Context.Write("IsSolicitResponse", Catalog.SystemProperties, port.IsTwoWay);
-            msg.Context.Write("TransportTypeData", Catalog.SystemProperties, port.PrimaryTransport.TransportTypeData ?? "");
+            msg.Context.Write("OutboundTransportLocation", BTS.SystemProperty.SystemNamespace, port.PrimaryTransport.Address);
+            msg.Context.Write("IsSolicitResponse", BTS.SystemProperty.SystemNamespace, port.IsTwoWay);
+            msg.Context.Write("TransportTypeData", BTS.SystemProperty.SystemNamespace, port.PrimaryTransport.TransportTypeData ?? "");
             object adapter;
             lock (_endpoints)
                 adapter = Adapter(port.PrimaryTransport.TransportType.Name);
@@ -171,7 +164,7 @@ namespace Microsoft.BizTalk.Runtime
             public void Done()
             {
                 foreach (var m in _messages)
-                    MessageBox.Publish(Endpoint((string)m.Key.Context.Read("InboundTransportLocation", Catalog.SystemProperties)), m.Key, m.Value);
+                    MessageBox.Publish(Endpoint((string)m.Key.Context.Read("InboundTransportLocation", BTS.SystemProperty.SystemNamespace)), m.Key, m.Value);
                 _messages.Clear();
             }
         }
@@ -185,8 +178,8 @@ namespace Microsoft.BizTalk.Runtime
             var body = new XmlDocument();
             body.Load(msg.BodyPart.Data);
             msg.BodyPart.Data.Position = 0;
-            msg.Context.Promote("MessageType", Catalog.SystemProperties, body.DocumentElement.NamespaceURI + "#" + body.DocumentElement.LocalName);
-            msg.Context.Write("ReceivePortName", Catalog.SystemProperties, location.ReceivePort.Name);
+            msg.Context.Promote("MessageType", BTS.SystemProperty.SystemNamespace, body.DocumentElement.NamespaceURI + "#" + body.DocumentElement.LocalName);
+            msg.Context.Write("ReceivePortName", BTS.SystemProperty.SystemNamespace, location.ReceivePort.Name);
             foreach (var orchestration in location.ReceivePort.Application.Orchestrations.Where(o => o.Status == OrchestrationStatus.Started))
                 foreach (object[] subscription in (object[])orchestration.ServiceType.GetProperty("StaticSubscriptionsInformation").GetValue(null))
                 {
@@ -201,7 +194,7 @@ namespace Microsoft.BizTalk.Runtime
             if (!port.Field.IsDefined(typeof(DirectBindingAttribute), false))
                 return orchestration.Ports[port.Name].ReceivePort == location.ReceivePort;
             var messageType = (MessageTypeAttribute)port.Operations[0].RequestType.GetCustomAttributes(typeof(MessageTypeAttribute), false).Single();
-            return messageType.MessageType == (string)msg.Context.Read("MessageType", Catalog.SystemProperties);
+            return messageType.MessageType == (string)msg.Context.Read("MessageType", BTS.SystemProperty.SystemNamespace);
         }
 
         /// <summary>One group of predicates (or none) holds: each of its predicates holds.</summary>

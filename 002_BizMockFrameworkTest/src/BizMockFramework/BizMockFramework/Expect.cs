@@ -98,14 +98,14 @@ namespace BizMock
     /// </summary>
     public class CountExpectation
     {
+        private readonly int _count;
+        private readonly bool _exactly;
+
         internal CountExpectation(int count, bool exactly)
         {
-            Count = count;
-            Exactly = exactly;
+            _count = count;
+            _exactly = exactly;
         }
-
-        internal int Count { get; private set; }
-        internal bool Exactly { get; private set; }
 
         public FileExpectation File
         {
@@ -129,12 +129,15 @@ namespace BizMock
         }
 
         /// <summary>
-        /// What is wrong with found items of this count: too few or too many.
+        /// Looks for the items, after delay and within TIMEOUT, until there are enough; throws when there are too
+        /// few or too many of them.
         /// </summary>
-        internal IEnumerable<string> Check(int found, string what)
+        internal string[] Find(int delay, Func<string[]> look, string what)
         {
-            if (found < Count || (Exactly && found > Count))
-                yield return string.Format("{0} {1}, expected {2}{3}", found, what, Exactly ? "" : "at least ", Count);
+            var found = Expect.Poll(delay, look, f => f.Length >= _count);
+            if (found.Length < _count || (_exactly && found.Length > _count))
+                throw new Exception(string.Format("{0} {1}, expected {2}{3}", found.Length, what, _exactly ? "" : "at least ", _count));
+            return found;
         }
     }
 
@@ -166,8 +169,7 @@ namespace BizMock
 
         public void Verify(MessageVerifierBase verifier)
         {
-            var files = Expect.Poll(0, () => Directory.GetFiles(_folder, _pattern), f => f.Length >= _count.Count);
-            Expect.Fail(_count.Check(files.Length, string.Format("files matching {0} at {1}", _pattern, _folder)));
+            var files = _count.Find(0, () => Directory.GetFiles(_folder, _pattern), string.Format("files matching {0} at {1}", _pattern, _folder));
             Expect.Fail(files.SelectMany(f => verifier.Verify(System.IO.File.ReadAllText(f)).Select(e => f + ": " + e)));
         }
     }
@@ -224,8 +226,7 @@ namespace BizMock
 
         public void Verify(MessageVerifierBase verifier)
         {
-            var files = Expect.Poll(Expect.DELAY, () => BizMockFiles.ControlFiles(_port.Address, false), f => f.Length >= _count.Count);
-            Expect.Fail(_count.Check(files.Length, "messages at " + _port.Name));
+            var files = _count.Find(Expect.DELAY, () => BizMockFiles.ControlFiles(_port.Address, false), "messages at " + _port.Name);
             var errors = new List<string>();
             foreach (var ctrl in files)
             {
