@@ -267,7 +267,7 @@ namespace BizMock
 
             IBaseMessagePart msgPart = messageFactory.CreateMessagePart();
 
-            byte[] byteArray = Encoding.ASCII.GetBytes(message);
+            byte[] byteArray = Encoding.UTF8.GetBytes(message);
             MemoryStream stream = new MemoryStream(byteArray);
             stream.Position = 0;
 
@@ -430,6 +430,7 @@ namespace BizMock
             {
                 string filePath = xDoc.SelectSingleNode("MessageLocation").InnerText;
                 File.Delete(filePath);
+                File.Delete(ctrlFile);
             }
         }
 

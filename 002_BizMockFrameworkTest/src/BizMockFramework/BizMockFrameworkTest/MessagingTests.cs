@@ -111,6 +111,7 @@ namespace BizMock.Tests {
         public void LoadFromContentsBuildsOnePartMessages() {
             Assert.AreEqual("<f/>", ReadPart(MessageFileHelper.LoadFromBodyContentsFile(WriteFile("f.xml", "<f/>"), factory), 0));
             Assert.AreEqual("<s/>", ReadPart(MessageFileHelper.LoadFromBodyContentsString("<s/>", factory), 0));
+            Assert.AreEqual("<s>Jos\u00e9</s>", ReadPart(MessageFileHelper.LoadFromBodyContentsString("<s>Jos\u00e9</s>", factory), 0));
             var part = MessageFileHelper.LoadFromPartContentsFile(new MessageFileHelper.MessagePartInfo { FileName = WriteFile("p.xml", "<p/>"), Charset = "UTF-8", ContentType = "text/xml" }, factory);
             Assert.AreEqual("text/xml", part.ContentType);
             Assert.AreEqual("<p/>", new StreamReader(part.Data).ReadToEnd());
