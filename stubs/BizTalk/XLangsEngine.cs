@@ -50,13 +50,20 @@ namespace Microsoft.XLANGs.Core
         internal IBTTransmitter ResponseCallback { get; private set; }
     }
 
-    public class Subscription { }
+    /// <summary>What an instance receives: the messages that come for one of its ports.</summary>
+    public class Subscription
+    {
+        internal int Port { get; set; }
+    }
 
     public class SubscriptionWrapper
     {
-        private readonly Subscription _subscription = new Subscription();
+        private readonly Subscription _subscription;
 
-        public SubscriptionWrapper(Guid id, PortBase port, Service service) { }
+        public SubscriptionWrapper(Guid id, PortBase port, Service service)
+        {
+            _subscription = new Subscription { Port = ((Microsoft.BizTalk.XLANGs.BTXEngine.BTXPortBase)port)._index };
+        }
 
         public Subscription getSubscription(Service service) { return _subscription; }
     }
@@ -328,7 +335,7 @@ namespace Microsoft.BizTalk.XLANGs.BTXEngine
     /// <summary>A logical port of an instance: receives the messages that come for it, sends to what it is bound to.</summary>
     public abstract class BTXPortBase : PortBase
     {
-        private readonly int _index;
+        internal readonly int _index;
         private readonly BTXService _service;
         private IBTTransmitter _responseCallback;
 
@@ -346,7 +353,7 @@ namespace Microsoft.BizTalk.XLANGs.BTXEngine
 
         public bool GetMessageId(Subscription subscription, Segment seg, Context ctx, out Envelope env)
         {
-            return _service.Take(_index, seg, out env);
+            return _service.Take(subscription.Port, seg, out env);
         }
 
         public void ReceiveMessage(int operation, Envelope env, XMessage msg, Correlation[] correlations, Context ctx, Segment seg)
@@ -368,6 +375,13 @@ namespace Microsoft.BizTalk.XLANGs.BTXEngine
             if (info.Operations[operation].Flow == OperationFlow.RequestResponse)
                 onResponse = response => _service.Deliver(_index, new Envelope(response, null));
             MessageBox.Send(_service, info, msg.ToBaseMessage(), onResponse);
+        }
+
+        /// <summary>Sends a request: the subscription that it gives takes the response.</summary>
+        public void SendMessage(int operation, XMessage msg, Correlation[] initializing, Correlation[] following, out SubscriptionWrapper subscriptionWrapper, Context ctx, Segment seg, ActivityFlags flags)
+        {
+            subscriptionWrapper = new SubscriptionWrapper(Guid.NewGuid(), this, _service);
+            SendMessage(operation, msg, initializing, following, ctx, seg, flags);
         }
 
         public void Close(Context ctx, Segment seg) { }

@@ -277,7 +277,7 @@ namespace BizMock.Samples {
                     if (!this.PreProgressInc(seg3, ctx4, 4)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
-                    this.Port_1.SendMessage(0, ContextOfSeg15.__Message_1, null, null, ctx4, seg3, Microsoft.XLANGs.Core.ActivityFlags.None);
+                    this.Port_1.SendMessage(0, ContextOfSeg15.__Message_1, null, null, out ContextOfSeg15.__subWrapper1, ctx4, seg3, Microsoft.XLANGs.Core.ActivityFlags.None);
                     if (((stopOn 
                                 & Microsoft.XLANGs.Core.StopConditions.OutgoingRqst) 
                                 != 0)) {
@@ -285,7 +285,7 @@ namespace BizMock.Samples {
                     }
                     goto case 4;
                 case 4:
-                    if (!this.Port_1.GetMessageId(ContextOfSeg06.__subWrapper0.getSubscription(this), seg3, ctx4, out env2)) {
+                    if (!this.Port_1.GetMessageId(ContextOfSeg15.__subWrapper1.getSubscription(this), seg3, ctx4, out env2)) {
                         return Microsoft.XLANGs.Core.StopConditions.Blocked;
                     }
                     if ((ContextOfSeg15.__Message_2 != null)) {
@@ -369,6 +369,8 @@ namespace BizMock.Samples {
         [global::System.SerializableAttribute()]
         public class __ConsumeWebService_1 : Microsoft.XLANGs.Core.ExceptionHandlingContext {
             
+            internal Microsoft.XLANGs.Core.SubscriptionWrapper __subWrapper1;
+
             [global::Microsoft.XLANGs.Core.UserVariableAttribute("Message_1")]
             internal IService1_GetData_InputMessage __Message_1;
 

@@ -236,7 +236,7 @@ namespace BizMock.Samples {
                     if (!this.PreProgressInc(seg3, ctx4, 3)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
-                    this.Port_2.SendMessage(0, ContextOfSeg15.__Message_1, null, null, ctx4, seg3, Microsoft.XLANGs.Core.ActivityFlags.None);
+                    this.Port_2.SendMessage(0, ContextOfSeg15.__Message_1, null, null, out ContextOfSeg15.__subWrapper1, ctx4, seg3, Microsoft.XLANGs.Core.ActivityFlags.None);
                     if (((stopOn 
                                 & Microsoft.XLANGs.Core.StopConditions.OutgoingRqst) 
                                 != 0)) {
@@ -250,7 +250,7 @@ namespace BizMock.Samples {
                     }
                     goto case 4;
                 case 4:
-                    if (!this.Port_2.GetMessageId(ContextOfSeg06.__subWrapper0.getSubscription(this), seg3, ctx4, out env2)) {
+                    if (!this.Port_2.GetMessageId(ContextOfSeg15.__subWrapper1.getSubscription(this), seg3, ctx4, out env2)) {
                         return Microsoft.XLANGs.Core.StopConditions.Blocked;
                     }
                     ContextOfSeg15.__Message_2 = new __messagetype_BizMock_Samples_SimpleSchema2("Message_2", ctx4);
@@ -330,6 +330,8 @@ namespace BizMock.Samples {
         [global::System.SerializableAttribute()]
         public class __TwoWayPorts_1 : Microsoft.XLANGs.Core.ExceptionHandlingContext {
             
+            internal Microsoft.XLANGs.Core.SubscriptionWrapper __subWrapper1;
+
             [global::Microsoft.XLANGs.Core.UserVariableAttribute("Message_1")]
             internal __messagetype_BizMock_Samples_SimpleSchema __Message_1;
 
