@@ -4,6 +4,7 @@ using System;
 using System.IO;
 using System.Xml;
 using System.Xml.Schema;
+using System.Xml.Xsl;
 
 namespace Microsoft.XLANGs.BaseTypes
 {
@@ -154,7 +155,7 @@ namespace Microsoft.XLANGs.BaseTypes
         }
     }
 
-    /// <summary>A compiled map: its XSLT text.</summary>
+    /// <summary>A compiled map: its XSLT text and its extension objects.</summary>
     [Serializable]
     public abstract class TransformBase
     {
@@ -162,6 +163,20 @@ namespace Microsoft.XLANGs.BaseTypes
         public abstract string XsltArgumentListContent { get; }
         public abstract string[] SourceSchemas { get; }
         public abstract string[] TargetSchemas { get; }
+
+        /// <summary>The map's extension objects: an instance of each class that XsltArgumentListContent names, under its namespace.</summary>
+        public XsltArgumentList TransformArgs
+        {
+            get
+            {
+                var args = new XsltArgumentList();
+                var list = new XmlDocument();
+                list.LoadXml(XsltArgumentListContent);
+                foreach (XmlElement ext in list.SelectNodes("/ExtensionObjects/ExtensionObject"))
+                    args.AddExtensionObject(ext.GetAttribute("Namespace"), Activator.CreateInstance(Type.GetType(ext.GetAttribute("ClassName") + ", " + ext.GetAttribute("AssemblyName"), true)));
+                return args;
+            }
+        }
     }
 
     [Serializable]

@@ -5,6 +5,7 @@ using System.Data.Common;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Threading;
 using System.Xml.Linq;
 using BizMock.Adapter;
@@ -345,7 +346,14 @@ namespace BizMock
                 using (var command = connection.CreateCommand())
                 {
                     command.CommandText = _query;
-                    result = Convert.ToString(command.ExecuteScalar());
+                    // a large XML result comes split over rows: the rows joined are the result
+                    using (var reader = command.ExecuteReader())
+                    {
+                        var xml = new StringBuilder();
+                        while (reader.Read())
+                            xml.Append(Convert.ToString(reader.GetValue(0)));
+                        result = xml.ToString();
+                    }
                 }
             }
             if (!XNode.DeepEquals(Normalize(_expected), Normalize(result)))

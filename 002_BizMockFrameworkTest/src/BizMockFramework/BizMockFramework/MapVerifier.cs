@@ -16,7 +16,7 @@ namespace BizMock
         }
 
         /// <summary>
-        /// Applies the map's XSLT, with its script functions, to a message.
+        /// Applies the map's XSLT, with its script functions and extension objects, to a message.
         /// </summary>
         internal static string Transform(string contents, TransformBase map)
         {
@@ -25,7 +25,7 @@ namespace BizMock
                 xslt.Load(reader, new XsltSettings(false, true), new XmlUrlResolver());
             var output = new StringWriter();
             using (var input = XmlReader.Create(new StringReader(contents)))
-                xslt.Transform(input, null, output);
+                xslt.Transform(input, map.TransformArgs, output);
             return output.ToString();
         }
     }

@@ -37,6 +37,20 @@ namespace BizMock.Tests {
             return vrf;
         }
 
+        /// <summary>A map whose functoid calls a class of another assembly, through the map's extension objects.</summary>
+        public sealed class LowerCaseScriptMap : TransformBase {
+            public override string XmlContent => @"<xsl:stylesheet xmlns:xsl='http://www.w3.org/1999/XSL/Transform' xmlns:s0='http://SimpleSchema' xmlns:ns0='http://SimpleSchema2' xmlns:ScriptNS0='http://schemas.microsoft.com/BizTalk/2003/ScriptNS0' exclude-result-prefixes='s0 ScriptNS0' version='1.0'>
+  <xsl:template match='/s0:Root'><ns0:Root><Field><xsl:value-of select='ScriptNS0:Lower(string(Field/text()))' /></Field></ns0:Root></xsl:template>
+</xsl:stylesheet>";
+            public override string XsltArgumentListContent => "<ExtensionObjects><ExtensionObject Namespace='http://schemas.microsoft.com/BizTalk/2003/ScriptNS0' AssemblyName='BizMock.Tests' ClassName='BizMock.Tests.FrameworkTests+LowerCaseFunctoid' /></ExtensionObjects>";
+            public override string[] SourceSchemas => new[] { "BizMock.Samples.SimpleSchema" };
+            public override string[] TargetSchemas => new[] { "BizMock.Samples.SimpleSchema2" };
+        }
+
+        public class LowerCaseFunctoid {
+            public string Lower(string text) { return text.ToLowerInvariant(); }
+        }
+
         internal static string Fails(Action action) {
             try {
                 action();
@@ -121,6 +135,7 @@ namespace BizMock.Tests {
             const string query = "select xmlelement(name \"dbRslt\", xmlelement(name \"Orders\", xmlattributes(count(*) as \"C\"))) from orders";
             Expect.DBResult("<dbRslt>\n  <Orders C='0'></Orders>\n</dbRslt>").ForQuery(query).AtDatabase(Database);
             StringAssert.Contains(Fails(() => Expect.DBResult("<dbRslt><Orders C=\"1\" /></dbRslt>").ForQuery(query).AtDatabase(Database)), "expected");
+            Expect.DBResult("<dbRslt><Orders C='0' /></dbRslt>").ForQuery("select x from (values (1, '<dbRslt>'), (2, '<Orders C=\"0\" />'), (3, '</dbRslt>')) as t(n, x) order by n").AtDatabase(Database);
         }
 
         [TestMethod]

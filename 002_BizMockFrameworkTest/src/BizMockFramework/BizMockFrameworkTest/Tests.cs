@@ -47,6 +47,7 @@ namespace BizMock.Tests {
         public void VerifyNoEventLog() {
             try {
                 Expect.EventLogSource("Inexistent Source").Verify(Guid.NewGuid().ToString());
+                Assert.Fail("no failure reported");
             } catch (Exception ex) {
                 Assert.AreEqual("event not found", ex.Message);
             }
@@ -89,6 +90,7 @@ namespace BizMock.Tests {
             var vrf = new XmlMessageVerifier();
             vrf.ExpectedValue("/*[local-name()='Root' and namespace-uri()='http://SimpleSchema2']/*[local-name()='Field' and namespace-uri()='']", "x");
             Assert.IsTrue(MapVerifier.Verify("simpleschema_input.xml", new Map1(), vrf));
+            Assert.IsTrue(MapVerifier.Verify("simpleschema_input.xml", new FrameworkTests.LowerCaseScriptMap(), vrf));
         }
 
         [TestMethod()]
@@ -125,11 +127,12 @@ namespace BizMock.Tests {
         [DeploymentItem("Artifacts.xml")]
         public void DeserializeArtifacts() {
             var xsr = new System.Xml.Serialization.XmlSerializer(typeof(BizMockArtifacts));
-            var tr = new System.Xml.XmlTextReader("Artifacts.xml");
-            tr.XmlResolver = null;
-            var t = xsr.Deserialize(tr) as BizMockArtifacts;
-            Assert.AreEqual(2, t.Artifacts.PortArtifacts.OneWayReceiveLocations.Count);
-            tr.Close();
+            using (var tr = new System.Xml.XmlTextReader("Artifacts.xml")) {
+                tr.XmlResolver = null;
+                var t = xsr.Deserialize(tr) as BizMockArtifacts;
+                Assert.AreEqual(2, t.Artifacts.PortArtifacts.OneWayReceiveLocations.Count);
+                tr.Close();
+            }
         }
 
     }
