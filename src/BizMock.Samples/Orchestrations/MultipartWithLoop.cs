@@ -556,10 +556,10 @@ namespace BizMock.Samples {
 
         public static System.Collections.Hashtable PortsInformation {
             get {
-                System.Collections.Hashtable table1 = new System.Collections.Hashtable();
-                table1[_portInfo[0].Name] = _portInfo[0];
-                table1[_portInfo[1].Name] = _portInfo[1];
-                return table1;
+                System.Collections.Hashtable ports = new System.Collections.Hashtable();
+                ports[_portInfo[0].Name] = _portInfo[0];
+                ports[_portInfo[1].Name] = _portInfo[1];
+                return ports;
             }
         }
 
@@ -609,22 +609,22 @@ namespace BizMock.Samples {
         }
 
         public Microsoft.XLANGs.Core.StopConditions segment1(Microsoft.XLANGs.Core.StopConditions stopOn) {
-            Microsoft.XLANGs.Core.Envelope env3 = null;
-            bool cond4;
-            Microsoft.XLANGs.Core.Segment seg5 = this._segments[1];
-            Microsoft.XLANGs.Core.Context ctx6 = ((Microsoft.XLANGs.Core.Context)(this._stateMgrs[1]));
-            __MultipartWithLoop_1 ContextOfSeg16 = ((__MultipartWithLoop_1)(this._stateMgrs[1]));
-            __MultipartWithLoop_root_0 ContextOfSeg07 = ((__MultipartWithLoop_root_0)(this._stateMgrs[0]));
-            switch (seg5.Progress) {
+            Microsoft.XLANGs.Core.Envelope envelope = null;
+            bool condition;
+            Microsoft.XLANGs.Core.Segment segment = this._segments[1];
+            Microsoft.XLANGs.Core.Context context = ((Microsoft.XLANGs.Core.Context)(this._stateMgrs[1]));
+            __MultipartWithLoop_1 scope1 = ((__MultipartWithLoop_1)(this._stateMgrs[1]));
+            __MultipartWithLoop_root_0 rootScope = ((__MultipartWithLoop_root_0)(this._stateMgrs[0]));
+            switch (segment.Progress) {
                 case 0:
-                    ContextOfSeg16.__i = 0;
-                    ctx6.PrologueCompleted = true;
-                    if (!this.PostProgressInc(seg5, ctx6, 1)) {
+                    scope1.__i = 0;
+                    context.PrologueCompleted = true;
+                    if (!this.PostProgressInc(segment, context, 1)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     goto case 1;
                 case 1:
-                    if (!this.PreProgressInc(seg5, ctx6, 2)) {
+                    if (!this.PreProgressInc(segment, context, 2)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     this.Tracker.FireEvent(__eventLocations[0], __eventData[0], _stateMgrs[1].TrackDataStream);
@@ -633,7 +633,7 @@ namespace BizMock.Samples {
                     }
                     goto case 2;
                 case 2:
-                    if (!this.PreProgressInc(seg5, ctx6, 3)) {
+                    if (!this.PreProgressInc(segment, context, 3)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     this.Tracker.FireEvent(__eventLocations[1], __eventData[1], _stateMgrs[1].TrackDataStream);
@@ -642,44 +642,44 @@ namespace BizMock.Samples {
                     }
                     goto case 3;
                 case 3:
-                    if (!this.Port_1.GetMessageId(ContextOfSeg07.__subWrapper0.getSubscription(this), seg5, ctx6, out env3)) {
+                    if (!this.Port_1.GetMessageId(rootScope.__subWrapper0.getSubscription(this), segment, context, out envelope)) {
                         return Microsoft.XLANGs.Core.StopConditions.Blocked;
                     }
-                    if ((ContextOfSeg16.__Message_1 != null)) {
-                        ctx6.UnrefMessage(ContextOfSeg16.__Message_1);
+                    if ((scope1.__Message_1 != null)) {
+                        context.UnrefMessage(scope1.__Message_1);
                     }
-                    ContextOfSeg16.__Message_1 = new MultipartType_1("Message_1"
-                                , ctx6);
-                    ctx6.RefMessage(ContextOfSeg16.__Message_1);
-                    this.Port_1.ReceiveMessage(0, env3, ContextOfSeg16.__Message_1, null, ((Microsoft.XLANGs.Core.Context)(this._stateMgrs[1])), seg5);
+                    scope1.__Message_1 = new MultipartType_1("Message_1"
+                                , context);
+                    context.RefMessage(scope1.__Message_1);
+                    this.Port_1.ReceiveMessage(0, envelope, scope1.__Message_1, null, ((Microsoft.XLANGs.Core.Context)(this._stateMgrs[1])), segment);
                     if ((this.Port_1 != null)) {
-                        this.Port_1.Close(ContextOfSeg16, seg5);
+                        this.Port_1.Close(scope1, segment);
                         this.Port_1 = null;
                     }
-                    if (!this.PostProgressInc(seg5, ctx6, 4)) {
+                    if (!this.PostProgressInc(segment, context, 4)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     goto case 4;
                 case 4:
-                    if (!this.PreProgressInc(seg5, ctx6, 5)) {
+                    if (!this.PreProgressInc(segment, context, 5)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
-                    Microsoft.XLANGs.RuntimeTypes.EventData ev8 = new Microsoft.XLANGs.RuntimeTypes.EventData(Microsoft.XLANGs.RuntimeTypes.Operation.End | Microsoft.XLANGs.RuntimeTypes.Operation.Receive);
-                    ev8.Messages.Add(ContextOfSeg16.__Message_1);
-                    ev8.PortName = "Port_1";
-                    this.Tracker.FireEvent(__eventLocations[2], ev8, _stateMgrs[1].TrackDataStream);
+                    Microsoft.XLANGs.RuntimeTypes.EventData eventData = new Microsoft.XLANGs.RuntimeTypes.EventData(Microsoft.XLANGs.RuntimeTypes.Operation.End | Microsoft.XLANGs.RuntimeTypes.Operation.Receive);
+                    eventData.Messages.Add(scope1.__Message_1);
+                    eventData.PortName = "Port_1";
+                    this.Tracker.FireEvent(__eventLocations[2], eventData, _stateMgrs[1].TrackDataStream);
                     if (this.IsDebugged) {
                         return Microsoft.XLANGs.Core.StopConditions.InBreakpoint;
                     }
                     goto case 5;
                 case 5:
-                    ContextOfSeg16.__i = 0;
-                    if (!this.PostProgressInc(seg5, ctx6, 6)) {
+                    scope1.__i = 0;
+                    if (!this.PostProgressInc(segment, context, 6)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     goto case 6;
                 case 6:
-                    if (!this.PreProgressInc(seg5, ctx6, 7)) {
+                    if (!this.PreProgressInc(segment, context, 7)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     this.Tracker.FireEvent(__eventLocations[4], __eventData[2], _stateMgrs[1].TrackDataStream);
@@ -689,37 +689,37 @@ namespace BizMock.Samples {
                     goto case 7;
                 case 7:
                     MultipartType_1 msg_out_0 = new MultipartType_1("Message_3"
-                                , ctx6);
-                    msg_out_0.CopyFrom(ContextOfSeg16.__Message_1);
-                    if (((ContextOfSeg16 != null) 
-                                && (ContextOfSeg16.__Message_1 != null))) {
-                        ctx6.UnrefMessage(ContextOfSeg16.__Message_1);
-                        ContextOfSeg16.__Message_1 = null;
+                                , context);
+                    msg_out_0.CopyFrom(scope1.__Message_1);
+                    if (((scope1 != null) 
+                                && (scope1.__Message_1 != null))) {
+                        context.UnrefMessage(scope1.__Message_1);
+                        scope1.__Message_1 = null;
                     }
                     msg_out_0.SetPropertyValue(typeof(global::BizTalkSimple.PropertySchema.Field), "Y");
-                    if ((ContextOfSeg16.__Message_3 != null)) {
-                        ctx6.UnrefMessage(ContextOfSeg16.__Message_3);
+                    if ((scope1.__Message_3 != null)) {
+                        context.UnrefMessage(scope1.__Message_3);
                     }
-                    ContextOfSeg16.__Message_3 = msg_out_0;
-                    ctx6.RefMessage(ContextOfSeg16.__Message_3);
-                    ContextOfSeg16.__Message_3.ConstructionCompleteEvent(false);
-                    if (!this.PostProgressInc(seg5, ctx6, 8)) {
+                    scope1.__Message_3 = msg_out_0;
+                    context.RefMessage(scope1.__Message_3);
+                    scope1.__Message_3.ConstructionCompleteEvent(false);
+                    if (!this.PostProgressInc(segment, context, 8)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     goto case 8;
                 case 8:
-                    if (!this.PreProgressInc(seg5, ctx6, 9)) {
+                    if (!this.PreProgressInc(segment, context, 9)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
-                    ev8 = new Microsoft.XLANGs.RuntimeTypes.EventData(Microsoft.XLANGs.RuntimeTypes.Operation.End | Microsoft.XLANGs.RuntimeTypes.Operation.Construct);
-                    ev8.Messages.Add(ContextOfSeg16.__Message_3);
-                    this.Tracker.FireEvent(__eventLocations[5], ev8, _stateMgrs[1].TrackDataStream);
+                    eventData = new Microsoft.XLANGs.RuntimeTypes.EventData(Microsoft.XLANGs.RuntimeTypes.Operation.End | Microsoft.XLANGs.RuntimeTypes.Operation.Construct);
+                    eventData.Messages.Add(scope1.__Message_3);
+                    this.Tracker.FireEvent(__eventLocations[5], eventData, _stateMgrs[1].TrackDataStream);
                     if (this.IsDebugged) {
                         return Microsoft.XLANGs.Core.StopConditions.InBreakpoint;
                     }
                     goto case 9;
                 case 9:
-                    if (!this.PreProgressInc(seg5, ctx6, 10)) {
+                    if (!this.PreProgressInc(segment, context, 10)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     this.Tracker.FireEvent(__eventLocations[6], __eventData[3], _stateMgrs[1].TrackDataStream);
@@ -728,19 +728,19 @@ namespace BizMock.Samples {
                     }
                     goto case 10;
                 case 10:
-                    cond4 = (ContextOfSeg16.__i < 2);
-                    if (!cond4) {
-                        if (!this.PostProgressInc(seg5, ctx6, 21)) {
+                    condition = (scope1.__i < 2);
+                    if (!condition) {
+                        if (!this.PostProgressInc(segment, context, 21)) {
                             return Microsoft.XLANGs.Core.StopConditions.Paused;
                         }
                         goto case 21;
                     }
-                    if (!this.PostProgressInc(seg5, ctx6, 11)) {
+                    if (!this.PostProgressInc(segment, context, 11)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     goto case 11;
                 case 11:
-                    if (!this.PreProgressInc(seg5, ctx6, 12)) {
+                    if (!this.PreProgressInc(segment, context, 12)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     this.Tracker.FireEvent(__eventLocations[6], __eventData[4], _stateMgrs[1].TrackDataStream);
@@ -749,7 +749,7 @@ namespace BizMock.Samples {
                     }
                     goto case 12;
                 case 12:
-                    if (!this.PreProgressInc(seg5, ctx6, 13)) {
+                    if (!this.PreProgressInc(segment, context, 13)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     this.Tracker.FireEvent(__eventLocations[7], __eventData[5], _stateMgrs[1].TrackDataStream);
@@ -758,18 +758,18 @@ namespace BizMock.Samples {
                     }
                     goto case 13;
                 case 13:
-                    if (!ctx6.PrepareToPendingCommit(seg5)) {
+                    if (!context.PrepareToPendingCommit(segment)) {
                         return Microsoft.XLANGs.Core.StopConditions.Blocked;
                     }
-                    if (!this.PostProgressInc(seg5, ctx6, 14)) {
+                    if (!this.PostProgressInc(segment, context, 14)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     goto case 14;
                 case 14:
-                    if (!this.PreProgressInc(seg5, ctx6, 15)) {
+                    if (!this.PreProgressInc(segment, context, 15)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
-                    this.Port_2.SendMessage(0, ContextOfSeg16.__Message_3, null, null, ((Microsoft.XLANGs.Core.Context)(this._stateMgrs[1])), seg5, Microsoft.XLANGs.Core.ActivityFlags.None);
+                    this.Port_2.SendMessage(0, scope1.__Message_3, null, null, ((Microsoft.XLANGs.Core.Context)(this._stateMgrs[1])), segment, Microsoft.XLANGs.Core.ActivityFlags.None);
                     if (((stopOn 
                                 & Microsoft.XLANGs.Core.StopConditions.OutgoingRqst) 
                                 != 0)) {
@@ -777,19 +777,19 @@ namespace BizMock.Samples {
                     }
                     goto case 15;
                 case 15:
-                    if (!this.PreProgressInc(seg5, ctx6, 16)) {
+                    if (!this.PreProgressInc(segment, context, 16)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
-                    ev8 = new Microsoft.XLANGs.RuntimeTypes.EventData(Microsoft.XLANGs.RuntimeTypes.Operation.End | Microsoft.XLANGs.RuntimeTypes.Operation.Send);
-                    ev8.Messages.Add(ContextOfSeg16.__Message_3);
-                    ev8.PortName = "Port_2";
-                    this.Tracker.FireEvent(__eventLocations[8], ev8, _stateMgrs[1].TrackDataStream);
+                    eventData = new Microsoft.XLANGs.RuntimeTypes.EventData(Microsoft.XLANGs.RuntimeTypes.Operation.End | Microsoft.XLANGs.RuntimeTypes.Operation.Send);
+                    eventData.Messages.Add(scope1.__Message_3);
+                    eventData.PortName = "Port_2";
+                    this.Tracker.FireEvent(__eventLocations[8], eventData, _stateMgrs[1].TrackDataStream);
                     if (this.IsDebugged) {
                         return Microsoft.XLANGs.Core.StopConditions.InBreakpoint;
                     }
                     goto case 16;
                 case 16:
-                    if (!this.PreProgressInc(seg5, ctx6, 17)) {
+                    if (!this.PreProgressInc(segment, context, 17)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     this.Tracker.FireEvent(__eventLocations[9], __eventData[6], _stateMgrs[1].TrackDataStream);
@@ -798,13 +798,13 @@ namespace BizMock.Samples {
                     }
                     goto case 17;
                 case 17:
-                    ContextOfSeg16.__i = (ContextOfSeg16.__i + 1);
-                    if (!this.PostProgressInc(seg5, ctx6, 18)) {
+                    scope1.__i = (scope1.__i + 1);
+                    if (!this.PostProgressInc(segment, context, 18)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     goto case 18;
                 case 18:
-                    if (!this.PreProgressInc(seg5, ctx6, 19)) {
+                    if (!this.PreProgressInc(segment, context, 19)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     this.Tracker.FireEvent(__eventLocations[10], __eventData[7], _stateMgrs[1].TrackDataStream);
@@ -813,7 +813,7 @@ namespace BizMock.Samples {
                     }
                     goto case 19;
                 case 19:
-                    if (!this.PreProgressInc(seg5, ctx6, 20)) {
+                    if (!this.PreProgressInc(segment, context, 20)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     this.Tracker.FireEvent(__eventLocations[11], __eventData[8], _stateMgrs[1].TrackDataStream);
@@ -822,21 +822,21 @@ namespace BizMock.Samples {
                     }
                     goto case 20;
                 case 20:
-                    if (!this.PostProgressInc(seg5, ctx6, 10)) {
+                    if (!this.PostProgressInc(segment, context, 10)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     goto case 10;
                 case 21:
-                    if (!this.PreProgressInc(seg5, ctx6, 22)) {
+                    if (!this.PreProgressInc(segment, context, 22)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
-                    if (((ContextOfSeg16 != null) 
-                                && (ContextOfSeg16.__Message_3 != null))) {
-                        ctx6.UnrefMessage(ContextOfSeg16.__Message_3);
-                        ContextOfSeg16.__Message_3 = null;
+                    if (((scope1 != null) 
+                                && (scope1.__Message_3 != null))) {
+                        context.UnrefMessage(scope1.__Message_3);
+                        scope1.__Message_3 = null;
                     }
                     if ((this.Port_2 != null)) {
-                        this.Port_2.Close(ContextOfSeg16, seg5);
+                        this.Port_2.Close(scope1, segment);
                         this.Port_2 = null;
                     }
                     this.Tracker.FireEvent(__eventLocations[11], __eventData[9], _stateMgrs[1].TrackDataStream);
@@ -845,7 +845,7 @@ namespace BizMock.Samples {
                     }
                     goto case 22;
                 case 22:
-                    if (!this.PreProgressInc(seg5, ctx6, 23)) {
+                    if (!this.PreProgressInc(segment, context, 23)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     this.Tracker.FireEvent(__eventLocations[3], __eventData[10], _stateMgrs[1].TrackDataStream);
@@ -854,21 +854,21 @@ namespace BizMock.Samples {
                     }
                     goto case 23;
                 case 23:
-                    if (!ctx6.CleanupAndPrepareToCommit(seg5)) {
+                    if (!context.CleanupAndPrepareToCommit(segment)) {
                         return Microsoft.XLANGs.Core.StopConditions.Blocked;
                     }
-                    if (!this.PostProgressInc(seg5, ctx6, 24)) {
+                    if (!this.PostProgressInc(segment, context, 24)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     goto case 24;
                 case 24:
-                    if (!this.PreProgressInc(seg5, ctx6, 25)) {
+                    if (!this.PreProgressInc(segment, context, 25)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
-                    ctx6.OnCommit();
+                    context.OnCommit();
                     goto case 25;
                 case 25:
-                    seg5.SegmentDone();
+                    segment.SegmentDone();
                     this._segments[0].PredecessorDone(this);
                     goto default;
                 default:

@@ -139,10 +139,10 @@ namespace BizMock.Samples {
 
         public static System.Collections.Hashtable PortsInformation {
             get {
-                System.Collections.Hashtable table1 = new System.Collections.Hashtable();
-                table1[_portInfo[0].Name] = _portInfo[0];
-                table1[_portInfo[1].Name] = _portInfo[1];
-                return table1;
+                System.Collections.Hashtable ports = new System.Collections.Hashtable();
+                ports[_portInfo[0].Name] = _portInfo[0];
+                ports[_portInfo[1].Name] = _portInfo[1];
+                return ports;
             }
         }
 
@@ -171,72 +171,72 @@ namespace BizMock.Samples {
         }
 
         public Microsoft.XLANGs.Core.StopConditions segment0(Microsoft.XLANGs.Core.StopConditions stopOn) {
-            Microsoft.XLANGs.Core.Segment seg0 = this._segments[0];
-            Microsoft.XLANGs.Core.Context ctx1 = ((Microsoft.XLANGs.Core.Context)(this._stateMgrs[0]));
-            __TwoWayPorts_1 ContextOfSeg12 = ((__TwoWayPorts_1)(this._stateMgrs[1]));
-            __TwoWayPorts_root_0 ContextOfSeg03 = ((__TwoWayPorts_root_0)(this._stateMgrs[0]));
-            switch (seg0.Progress) {
+            Microsoft.XLANGs.Core.Segment segment = this._segments[0];
+            Microsoft.XLANGs.Core.Context context = ((Microsoft.XLANGs.Core.Context)(this._stateMgrs[0]));
+            __TwoWayPorts_1 scope1 = ((__TwoWayPorts_1)(this._stateMgrs[1]));
+            __TwoWayPorts_root_0 rootScope = ((__TwoWayPorts_root_0)(this._stateMgrs[0]));
+            switch (segment.Progress) {
                 case 0:
                     this.Port_1 = new PortType_3(0, this);
                     this.Port_2 = new PortType_4(1, this);
-                    ctx1.PrologueCompleted = true;
-                    ContextOfSeg03.__subWrapper0 = new Microsoft.XLANGs.Core.SubscriptionWrapper(this.ActivationSubGuids[0], this.Port_1, this);
-                    if (!this.PostProgressInc(seg0, ctx1, 1)) {
+                    context.PrologueCompleted = true;
+                    rootScope.__subWrapper0 = new Microsoft.XLANGs.Core.SubscriptionWrapper(this.ActivationSubGuids[0], this.Port_1, this);
+                    if (!this.PostProgressInc(segment, context, 1)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     goto case 1;
                 case 1:
-                    ContextOfSeg12 = new __TwoWayPorts_1(this);
-                    this._stateMgrs[1] = ContextOfSeg12;
-                    ctx1.StartContext(seg0, ContextOfSeg12);
-                    if (!this.PostProgressInc(seg0, ctx1, 2)) {
+                    scope1 = new __TwoWayPorts_1(this);
+                    this._stateMgrs[1] = scope1;
+                    context.StartContext(segment, scope1);
+                    if (!this.PostProgressInc(segment, context, 2)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     return Microsoft.XLANGs.Core.StopConditions.Blocked;
                 case 2:
-                    if (!ctx1.CleanupAndPrepareToCommit(seg0)) {
+                    if (!context.CleanupAndPrepareToCommit(segment)) {
                         return Microsoft.XLANGs.Core.StopConditions.Blocked;
                     }
-                    ContextOfSeg12.Finally();
-                    this.ServiceDone(seg0, ctx1);
-                    ctx1.OnCommit();
+                    scope1.Finally();
+                    this.ServiceDone(segment, context);
+                    context.OnCommit();
                     break;
             }
             return Microsoft.XLANGs.Core.StopConditions.Completed;
         }
 
         public Microsoft.XLANGs.Core.StopConditions segment1(Microsoft.XLANGs.Core.StopConditions stopOn) {
-            Microsoft.XLANGs.Core.Envelope env2 = null;
-            Microsoft.XLANGs.Core.Segment seg3 = this._segments[1];
-            Microsoft.XLANGs.Core.Context ctx4 = ((Microsoft.XLANGs.Core.Context)(this._stateMgrs[1]));
-            __TwoWayPorts_1 ContextOfSeg15 = ((__TwoWayPorts_1)(this._stateMgrs[1]));
-            __TwoWayPorts_root_0 ContextOfSeg06 = ((__TwoWayPorts_root_0)(this._stateMgrs[0]));
-            switch (seg3.Progress) {
+            Microsoft.XLANGs.Core.Envelope envelope = null;
+            Microsoft.XLANGs.Core.Segment segment = this._segments[1];
+            Microsoft.XLANGs.Core.Context context = ((Microsoft.XLANGs.Core.Context)(this._stateMgrs[1]));
+            __TwoWayPorts_1 scope1 = ((__TwoWayPorts_1)(this._stateMgrs[1]));
+            __TwoWayPorts_root_0 rootScope = ((__TwoWayPorts_root_0)(this._stateMgrs[0]));
+            switch (segment.Progress) {
                 case 0:
-                    ctx4.PrologueCompleted = true;
-                    if (!this.PostProgressInc(seg3, ctx4, 1)) {
+                    context.PrologueCompleted = true;
+                    if (!this.PostProgressInc(segment, context, 1)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     goto case 1;
                 case 1:
-                    if (!this.Port_1.GetMessageId(ContextOfSeg06.__subWrapper0.getSubscription(this), seg3, ctx4, out env2)) {
+                    if (!this.Port_1.GetMessageId(rootScope.__subWrapper0.getSubscription(this), segment, context, out envelope)) {
                         return Microsoft.XLANGs.Core.StopConditions.Blocked;
                     }
-                    ContextOfSeg15.__Message_1 = new __messagetype_BizMock_Samples_SimpleSchema("Message_1", ctx4);
-                    ctx4.RefMessage(ContextOfSeg15.__Message_1);
-                    this.Port_1.ReceiveMessage(0, env2, ContextOfSeg15.__Message_1, null, ctx4, seg3);
-                    if (!this.PostProgressInc(seg3, ctx4, 2)) {
+                    scope1.__Message_1 = new __messagetype_BizMock_Samples_SimpleSchema("Message_1", context);
+                    context.RefMessage(scope1.__Message_1);
+                    this.Port_1.ReceiveMessage(0, envelope, scope1.__Message_1, null, context, segment);
+                    if (!this.PostProgressInc(segment, context, 2)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     goto case 2;
                 case 2:
-                    if (!ctx4.PrepareToPendingCommit(seg3)) {
+                    if (!context.PrepareToPendingCommit(segment)) {
                         return Microsoft.XLANGs.Core.StopConditions.Blocked;
                     }
-                    if (!this.PreProgressInc(seg3, ctx4, 3)) {
+                    if (!this.PreProgressInc(segment, context, 3)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
-                    this.Port_2.SendMessage(0, ContextOfSeg15.__Message_1, null, null, out ContextOfSeg15.__subWrapper1, ctx4, seg3, Microsoft.XLANGs.Core.ActivityFlags.None);
+                    this.Port_2.SendMessage(0, scope1.__Message_1, null, null, out scope1.__subWrapper1, context, segment, Microsoft.XLANGs.Core.ActivityFlags.None);
                     if (((stopOn 
                                 & Microsoft.XLANGs.Core.StopConditions.OutgoingRqst) 
                                 != 0)) {
@@ -245,42 +245,42 @@ namespace BizMock.Samples {
                     goto case 3;
                 case 3:
                     System.Diagnostics.EventLog.WriteEntry("BizMock", "prueba bizmock");
-                    if (!this.PostProgressInc(seg3, ctx4, 4)) {
+                    if (!this.PostProgressInc(segment, context, 4)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     goto case 4;
                 case 4:
-                    if (!this.Port_2.GetMessageId(ContextOfSeg15.__subWrapper1.getSubscription(this), seg3, ctx4, out env2)) {
+                    if (!this.Port_2.GetMessageId(scope1.__subWrapper1.getSubscription(this), segment, context, out envelope)) {
                         return Microsoft.XLANGs.Core.StopConditions.Blocked;
                     }
-                    ContextOfSeg15.__Message_2 = new __messagetype_BizMock_Samples_SimpleSchema2("Message_2", ctx4);
-                    ctx4.RefMessage(ContextOfSeg15.__Message_2);
-                    this.Port_2.ReceiveMessage(0, env2, ContextOfSeg15.__Message_2, null, ctx4, seg3);
-                    if (!this.PostProgressInc(seg3, ctx4, 5)) {
+                    scope1.__Message_2 = new __messagetype_BizMock_Samples_SimpleSchema2("Message_2", context);
+                    context.RefMessage(scope1.__Message_2);
+                    this.Port_2.ReceiveMessage(0, envelope, scope1.__Message_2, null, context, segment);
+                    if (!this.PostProgressInc(segment, context, 5)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
                     goto case 5;
                 case 5:
-                    if (!ctx4.PrepareToPendingCommit(seg3)) {
+                    if (!context.PrepareToPendingCommit(segment)) {
                         return Microsoft.XLANGs.Core.StopConditions.Blocked;
                     }
-                    if (!this.PreProgressInc(seg3, ctx4, 6)) {
+                    if (!this.PreProgressInc(segment, context, 6)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;
                     }
-                    this.Port_1.SendMessage(0, ContextOfSeg15.__Message_2, null, null, ctx4, seg3, Microsoft.XLANGs.Core.ActivityFlags.None);
+                    this.Port_1.SendMessage(0, scope1.__Message_2, null, null, context, segment, Microsoft.XLANGs.Core.ActivityFlags.None);
                     goto case 6;
                 case 6:
-                    ctx4.UnrefMessage(ContextOfSeg15.__Message_1);
-                    ctx4.UnrefMessage(ContextOfSeg15.__Message_2);
-                    this.Port_1.Close(ContextOfSeg15, seg3);
+                    context.UnrefMessage(scope1.__Message_1);
+                    context.UnrefMessage(scope1.__Message_2);
+                    this.Port_1.Close(scope1, segment);
                     this.Port_1 = null;
-                    this.Port_2.Close(ContextOfSeg15, seg3);
+                    this.Port_2.Close(scope1, segment);
                     this.Port_2 = null;
-                    if (!ctx4.CleanupAndPrepareToCommit(seg3)) {
+                    if (!context.CleanupAndPrepareToCommit(segment)) {
                         return Microsoft.XLANGs.Core.StopConditions.Blocked;
                     }
-                    ctx4.OnCommit();
-                    seg3.SegmentDone();
+                    context.OnCommit();
+                    segment.SegmentDone();
                     this._segments[0].PredecessorDone(this);
                     goto default;
                 default:
