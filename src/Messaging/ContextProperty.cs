@@ -16,13 +16,13 @@ namespace BizMock
         /// <param name="name">Name of the property</param>
         /// <param name="ns">Namespace the property belongs to</param>
         /// <param name="value">Value of the property</param>
-        /// <param name="write">Should the property be promoted rather than written?</param>
-        public ContextProperty(string name, string ns, object value, bool write)
+        /// <param name="promote">Should the property be promoted rather than written?</param>
+        public ContextProperty(string name, string ns, object value, bool promote)
         {
             _name = name;
             _namespace = ns;
             _value = value;
-            _promote = write;
+            _promote = promote;
         }
 
         /// <summary>

@@ -15,20 +15,20 @@ namespace BizMock
         List<ContextProperty> _promotedProperties = new List<ContextProperty>();
 
         /// <summary>
-        /// Initializes a new instance of the Message class from a set of messag file names.
+        /// Initializes a new instance of the Message class from a set of message file names.
         /// </summary>
-        /// <param name="path">Array file names of the message parts</param>
-        public Message(params string[] path)
+        /// <param name="paths">Array file names of the message parts</param>
+        public Message(params string[] paths)
         {
-            _msgPartInfo = new MessageFileHelper.MessagePartInfo[path.Length];
+            _msgPartInfo = new MessageFileHelper.MessagePartInfo[paths.Length];
 
-            for (int i = 0; i < path.Length; i++)
+            for (int i = 0; i < paths.Length; i++)
             {
                 _msgPartInfo[i] = new MessageFileHelper.MessagePartInfo()
                 {
                     Charset = "UTF-8",
                     ContentType = "text/xml",
-                    FileName = path[i]
+                    FileName = paths[i]
                 };
             }
         }
@@ -36,17 +36,17 @@ namespace BizMock
         /// <summary>
         /// Initializes a new instance of the Message class from a set of message streams.
         /// </summary>
-        /// <param name="str">Array of streams containing the message parts</param>
-        public Message(params System.IO.Stream[] str)
+        /// <param name="streams">Array of streams containing the message parts</param>
+        public Message(params System.IO.Stream[] streams)
         {
-            _msgPartInfo = new MessageFileHelper.MessagePartInfo[str.Length];
+            _msgPartInfo = new MessageFileHelper.MessagePartInfo[streams.Length];
 
-            for (int i = 0; i < str.Length; i++)
+            for (int i = 0; i < streams.Length; i++)
             {
                 _msgPartInfo[i] = new MessageFileHelper.MessagePartInfo();
                 _msgPartInfo[i].Charset = "UTF-8";
                 _msgPartInfo[i].ContentType = "text/xml";
-                _msgPartInfo[i].Data = str[i];
+                _msgPartInfo[i].Data = streams[i];
             }
         }
 
@@ -70,8 +70,8 @@ namespace BizMock
             msg.AddPart("Body", MessageFileHelper.LoadFromPartContentsFile(_msgPartInfo[0], msgFactory), true);
             for (int i = 1; i < _msgPartInfo.Length; i++)
             {
-                var sp = MessageFileHelper.LoadFromPartContentsFile(_msgPartInfo[i], msgFactory);
-                msg.AddPart(string.Format("part_{0}", i), sp, false);
+                var part = MessageFileHelper.LoadFromPartContentsFile(_msgPartInfo[i], msgFactory);
+                msg.AddPart(string.Format("part_{0}", i), part, false);
             }
 
             foreach (var prop in _promotedProperties)

@@ -307,7 +307,7 @@ namespace BizMock
             XmlNode contextFileNode = xDoc.SelectSingleNode("MessageLocation/@ContextFile");
             if (contextFileNode != null)
             {
-                string contextFileFullPath = xDoc.SelectSingleNode("MessageLocation/@ContextFile").InnerText;
+                string contextFileFullPath = contextFileNode.InnerText;
 
                 XPathDocument doc;
                 using (XmlReader reader = XmlReader.Create(contextFileFullPath))
@@ -412,11 +412,11 @@ namespace BizMock
             {
                 string contextFile = contextFileNode.InnerText;
 
-                XmlDocument xDoc2 = new XmlDocument();
-                xDoc2.XmlResolver = null;
-                xDoc2.Load(contextFile);
+                XmlDocument contextDoc = new XmlDocument();
+                contextDoc.XmlResolver = null;
+                contextDoc.Load(contextFile);
 
-                var filesToDelete = xDoc2.SelectNodes("/MessageInfo/PartInfo/MessagePart/@FileName").Cast<XmlNode>().Select(fn => fn.InnerText);
+                var filesToDelete = contextDoc.SelectNodes("/MessageInfo/PartInfo/MessagePart/@FileName").Cast<XmlNode>().Select(fn => fn.InnerText);
 
                 foreach (var file in filesToDelete)
                 {

@@ -56,10 +56,10 @@ namespace BizMock.Tests {
         [TestMethod]
         [DeploymentItem("MessageInstances")]
         public void VerifyFileInstance() {
-            var b = new BizMockMessage("simpleschema_input.xml");
+            var message = new BizMockMessage("simpleschema_input.xml");
             var vrf = new XmlMessageVerifier();
             vrf.ExpectedValue("/*[local-name()='Root' and namespace-uri()='http://SimpleSchema']/*[local-name()='Field' and namespace-uri()='']", "X");
-            Expect.Message(b).Verify(vrf);
+            Expect.Message(message).Verify(vrf);
         }
 
         [TestMethod()]
@@ -104,11 +104,11 @@ namespace BizMock.Tests {
     }
 
     [TestClass()]
-    public class UnitTest1 {
+    public class BizMockArtifactsTests {
 
         private TestContext testContextInstance;
 
-        public UnitTest1() {
+        public BizMockArtifactsTests() {
         }
 
         /// <summary>
@@ -126,12 +126,12 @@ namespace BizMock.Tests {
         [TestMethod()]
         [DeploymentItem("Artifacts.xml")]
         public void DeserializeArtifacts() {
-            var xsr = new System.Xml.Serialization.XmlSerializer(typeof(BizMockArtifacts));
-            using (var tr = new System.Xml.XmlTextReader("Artifacts.xml")) {
-                tr.XmlResolver = null;
-                var t = xsr.Deserialize(tr) as BizMockArtifacts;
-                Assert.AreEqual(2, t.Artifacts.PortArtifacts.OneWayReceiveLocations.Count);
-                tr.Close();
+            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(BizMockArtifacts));
+            using (var reader = new System.Xml.XmlTextReader("Artifacts.xml")) {
+                reader.XmlResolver = null;
+                var artifacts = serializer.Deserialize(reader) as BizMockArtifacts;
+                Assert.AreEqual(2, artifacts.Artifacts.PortArtifacts.OneWayReceiveLocations.Count);
+                reader.Close();
             }
         }
 
@@ -389,17 +389,17 @@ namespace BizMock.Tests {
                 BizTalkExplorerHelper.DisableReceiveLocations(application);
                 BizTalkExplorerHelper.StopAllOrchestrations(application);
             }
-            var l = new List<IDeployPort>();
-            l.Add(GetDataService);
-            l.Add(TWPort_2);
-            l.Add(TWPort_1);
-            l.Add(GetDataOutput);
-            l.Add(OWPort_2);
-            l.Add(GetDataInput);
-            l.Add(OWPort_1);
-            l.Add(OneWayDirect);
-            l.Add(TwoWayDirect);
-            BizTalkExplorerHelper.CreatePorts(application, l);
+            var ports = new List<IDeployPort>();
+            ports.Add(GetDataService);
+            ports.Add(TWPort_2);
+            ports.Add(TWPort_1);
+            ports.Add(GetDataOutput);
+            ports.Add(OWPort_2);
+            ports.Add(GetDataInput);
+            ports.Add(OWPort_1);
+            ports.Add(OneWayDirect);
+            ports.Add(TwoWayDirect);
+            BizTalkExplorerHelper.CreatePorts(application, ports);
             MultipartWithLoopOrchestration = new OrchestrationArtifact(application, "BizMock.Samples.MultipartWithLoop", new List<IDeployPort>(),
                 new Dictionary<string, string> { { "BizMock_OWPort_1", "Port_1" }, { "BizMock_OWPort_2", "Port_2" } });
             TwoWayPortsOrchestration = new OrchestrationArtifact(application, "BizMock.Samples.TwoWayPorts", new List<IDeployPort>(),
