@@ -131,7 +131,6 @@ namespace BizMock.Tests {
                 reader.XmlResolver = null;
                 var artifacts = serializer.Deserialize(reader) as BizMockArtifacts;
                 Assert.AreEqual(2, artifacts.Artifacts.PortArtifacts.OneWayReceiveLocations.Count);
-                reader.Close();
             }
         }
 
